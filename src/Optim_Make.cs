@@ -320,6 +320,7 @@ public class Optim_Make : Optim_Par
                     info[i].IsEnableLockItem = lockItem.gameObject.activeSelf;
 
                     info[i].typeLock = lockItem.typeLock;
+                    info[i].currencyType = lockItem.currencyType;
                     info[i].itemIndex = lockItem.itemIndex;
                     info[i].lockOnStart = lockItem.lockOnStart;
                     info[i].useGlobalLock = lockItem.useGlobalLock;

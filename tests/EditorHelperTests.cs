@@ -98,6 +98,7 @@ public class EditorHelperTests
         old.lockItem.price = 900;
         old.lockItem.itemIndex = 12;
         old.lockItem.typeLock = TypeOfLock.Simple;
+        old.lockItem.currencyType = CurrencyType.Crystals;
         old.lockItem.gameObject.SetActive(false);
         menu.fe_oldObjects = new[] { old.gameObject, null };
 
@@ -105,8 +106,8 @@ public class EditorHelperTests
 
         Assert.Equal(2, menu.info.Count);
         var copied = menu.info[0];
-        Assert.Equal((true, 7, 3, false, 900, 12, TypeOfLock.Simple),
-            (copied.IsEnableItem, copied.NUM, copied.settingsNum, copied.IsEnableLockItem, copied.price, copied.itemIndex, copied.typeLock));
+        Assert.Equal((true, 7, 3, false, 900, 12, TypeOfLock.Simple, CurrencyType.Crystals),
+            (copied.IsEnableItem, copied.NUM, copied.settingsNum, copied.IsEnableLockItem, copied.price, copied.itemIndex, copied.typeLock, copied.currencyType));
         var fresh = menu.info[1];
         Assert.Equal((false, 0, true, 100, TypeOfLock.Shop),
             (fresh.IsEnableItem, fresh.NUM, fresh.IsEnableLockItem, fresh.price, fresh.typeLock));
